@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AnchorOnEnable : MonoBehaviour {
+	
+	void OnEnable () {
+        
+    }
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// Places one pooled trap at a random spot out of positions.
+/// </summary>
+public class Trap13Util : MonoBehaviour {
+
+	public Transform[] positions;
+	
+	GameObject trap;
+
+	int len;
+
+
+	// Use this for initialization
+	void Awake () {
+		len = positions.Length;
+	}
+	
+	/// <summary>
+	/// positions must not be empty. The trap is activated after it has been placed.
+	/// </summary>
+	public void Init(string _tag)
+	{
+		int rnd = Random.Range(0, len);
+		
+		trap = ObjectPool.self.getObject(_tag);
+
+        trap.transform.position = positions[rnd].position;
+        trap.transform.rotation = positions[rnd].rotation;
+
+		
+		trap.SetActiveRecursively(true);
+		
+	}
+	
+	/// <summary>
+	/// A repeat call does nothing.
+	/// </summary>
+	public void Recycle()
+	{
+		if(trap != null)
+		{
+			ObjectPool.self.addObject(trap);
+			trap = null;
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds a prefab reference only; both callbacks are empty.
+/// </summary>
+public class UpgradeGrid : MonoBehaviour {
+    public GameObject prefab;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
