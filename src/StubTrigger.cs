@@ -29,7 +29,7 @@ public class StubTrigger : MonoBehaviour {
 		// Interpolation factor rises by 5 per second and reaches 1 after 0.2 seconds.
 		startTime += Time.deltaTime*5f;
 
-		transform.localPosition = Vector3.Lerp(transform.position, targetPos, startTime);
+		transform.localPosition = Vector3.Lerp(transform.localPosition, targetPos, startTime);
 	}
 	
 	void OnTriggerEnter(){

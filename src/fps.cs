@@ -18,7 +18,7 @@ public class fps : MonoBehaviour {
         timeleft -= Time.deltaTime;
 
         // Scaling by timeScale gives a rate in game time; at timeScale 0 each frame adds 0.
-        accum += Time.timeScale / Time.deltaTime;
+        accum += Time.timeScale > 0f ? Time.timeScale / Time.deltaTime : 0f;
 
         // 帧数自增
         frames++;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class trap1 : MonoBehaviour {
 
-	void start()
+	void Start()
     {
         gameObject.SetActiveRecursively(false);
     }
