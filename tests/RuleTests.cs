@@ -21,9 +21,11 @@ public class RuleTests : GameTest {
         Assert.Equal(1, CharacterItem.GetUnlockedById("40001"));
         Assert.Equal(1, CharacterItem.GetUnlockedById("10002"));
         Assert.Equal(0, ConsumerItem.GetAmountById("20006"));
+        Run("send Manager CloseChestPanel", "send Manager ClickStore", "send Manager ShowCharacterPanel");
+        Assert.Equal("char1", Sprite("Icon1"));
 
         chest.objs.Reverse();
-        Run("send Chest sort");
+        Run("send Manager ShowChestPanel", "send Chest sort");
         Assert.Equal(new[] { "PrizeCharacter", "PrizeRevive", "PrizeTreasure" }, chest.objs.Select(o => o.name));
     }
 
