@@ -140,7 +140,8 @@ public class JobTests : GameTest {
         Assert.True(Shown("Choose"));
         Assert.False(Shown("Fail"));
         Run("send Manager ClickPlay", "send Ground OnTriggerEnter", "send Manager Menu", "send Manager ClickScore");
-        Assert.True(Shown("Main") == false && Shown("Score"));
+        Assert.False(Shown("Main"));
+        Assert.True(Shown("Score"));
         Assert.Equal("maxScore: " + score, Text("BestScore"));
         Assert.Equal("maxCoin: 5", Text("BestCoin"));
     }
