@@ -114,6 +114,7 @@ public class CharacterPanel : MonoBehaviour {
         if (characterDatas[curIdx].CanUnlock)
         {
 			PersistValues.self.CryStal -= characterDatas[curIdx].price;
+			yourmoney.text = "$:" + PersistValues.self.CryStal;
             CharacterItem.SetUnlockedById(characterDatas[curIdx].id);
             
 			buyObj.SetActiveRecursively(false);

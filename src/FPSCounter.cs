@@ -19,10 +19,12 @@ public class FPSCounter : MonoBehaviour {
         while (true) {
             int lastFrameCount = Time.frameCount;
             float lastTime = Time.realtimeSinceStartup;
-            yield return new WaitForSeconds(frequency);
+            while (Time.realtimeSinceStartup - lastTime < frequency) {
+                yield return null;
+            }
 
-            // Real time is used so the reading stays right when timeScale changes; e.g. 30 frames
-            // over 0.5 s gives 60 fps.
+            // Real time is used so the reading stays right when timeScale changes, even at 0; e.g. 30
+            // frames over 0.5 s gives 60 fps.
             float timeSpan = Time.realtimeSinceStartup - lastTime;
             int frameCount = Time.frameCount - lastFrameCount;
 

@@ -33,7 +33,8 @@ public class Trap01Util : MonoBehaviour {
         // flag and the 5-unit lift matched.
         if(Random.Range(0,100) < 50)
         {
-            Trap01Trigger it = trap.GetComponentInChildren<Trap01Trigger>();
+            Trap01Trigger[] triggers = trap.GetComponentsInChildren<Trap01Trigger>(true);
+            Trap01Trigger it = triggers.Length > 0 ? triggers[0] : null;
             if(it != null)
             {
                 it.SetHigh(true);

@@ -27,7 +27,8 @@ public class Trap08Util : MonoBehaviour {
         // agrees with the position.
         if(Random.Range(0,100) < 50)
         {
-            Trap08Trigger it = trap.GetComponentInChildren<Trap08Trigger>();
+            Trap08Trigger[] triggers = trap.GetComponentsInChildren<Trap08Trigger>(true);
+            Trap08Trigger it = triggers.Length > 0 ? triggers[0] : null;
             if(it != null)
             {
                 it.SetHigh(true);

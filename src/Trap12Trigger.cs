@@ -28,9 +28,13 @@ public class Trap12Trigger : MonoBehaviour {
     IEnumerator ExecuteAttack()
     {
         ani.Play("chr_monster_attack");
-        // The hit is decided after the wait, and the dead and invincible checks are not run again
-        // at that point.
+        // The hit is decided after the wait, so the dead and invincible checks are run again then.
         yield return new WaitForSeconds(0.3f);
+
+        if (Player.self.m_playerState == PlayerState.dead || Player.self.invincibleLastTime > 0f)
+        {
+            yield break;
+        }
 
         if (Player.self.attribute.Armor > 0)
         {

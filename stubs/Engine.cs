@@ -85,14 +85,12 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// This object or any descendant, active or not.
+        /// This object and its descendants, depth first; inactive ones only when asked.
         /// </summary>
-        public T GetComponentInChildren<T>() where T : Component
+        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
         {
-            T found = GetComponent<T>();
-            foreach (Transform child in transform.children)
-                if (found == null) found = child.gameObject.GetComponentInChildren<T>();
-            return found;
+            if (!isActive && !includeInactive) return new T[0];
+            return components.OfType<T>().Concat(transform.children.SelectMany(child => child.gameObject.GetComponentsInChildren<T>(includeInactive))).ToArray();
         }
 
         /// <summary>
