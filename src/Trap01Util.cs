@@ -34,10 +34,10 @@ public class Trap01Util : MonoBehaviour {
         if(Random.Range(0,100) < 50)
         {
             Trap01Trigger[] triggers = trap.GetComponentsInChildren<Trap01Trigger>(true);
-            Trap01Trigger it = triggers.Length > 0 ? triggers[0] : null;
-            if(it != null)
+            Trap01Trigger trigger = triggers.Length > 0 ? triggers[0] : null;
+            if(trigger != null)
             {
-                it.SetHigh(true);
+                trigger.SetHigh(true);
                 trap.transform.position += Vector3.up * 5;
             }
         }

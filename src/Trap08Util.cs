@@ -28,10 +28,10 @@ public class Trap08Util : MonoBehaviour {
         if(Random.Range(0,100) < 50)
         {
             Trap08Trigger[] triggers = trap.GetComponentsInChildren<Trap08Trigger>(true);
-            Trap08Trigger it = triggers.Length > 0 ? triggers[0] : null;
-            if(it != null)
+            Trap08Trigger trigger = triggers.Length > 0 ? triggers[0] : null;
+            if(trigger != null)
             {
-                it.SetHigh(true);
+                trigger.SetHigh(true);
                 trap.transform.position += Vector3.up * 5;
             }
         }
