@@ -78,7 +78,7 @@ public class ChestPanel : MonoBehaviour {
         }
 
         // If every weight is zero, the roll is 0 and no entry matches, so rewardIdx stays 0.
-        float probability = Random.Range(0f, (float)totalProbabilities);
+        float probability = Random.Range(0f, totalProbabilities);
 
         int rewardIdx = 0;
         for (int i = 0; i < contents.Count; ++i) {
