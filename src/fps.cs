@@ -12,8 +12,6 @@ public class fps : MonoBehaviour {
 
     void printFrame()
     {
-        float fps = 0;
-
         // 减去上次update方法和这次update方法之间相隔的时间
         timeleft -= Time.deltaTime;
 
@@ -25,8 +23,7 @@ public class fps : MonoBehaviour {
 
         if (timeleft <= 0.0)
         {
-            fps = accum / frames;
-            nowframe = fps;
+            nowframe = accum / frames;
 
             // 倒计时
             timeleft = 0.5f;
