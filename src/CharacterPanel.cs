@@ -95,9 +95,6 @@ public class CharacterPanel : MonoBehaviour {
 			buyObj.SetActiveRecursively(true);
             unlockedObj.SetActiveRecursively(false);
 			run.SetActiveRecursively(false);
-
-			nameLabel.text = string.Empty + characterDatas[curIdx].name;
-			priceLabel.text = "$:" + characterDatas[curIdx].price;
         }
 
 		// The labels are set in both cases.
